@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using BRARORIA.Common;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+
+namespace BRARORIA.Mapping
+{
+    public class WebUiEnMapper:IMapping
+    {
+        private object _Entitys = null;
+        private object _Pages = null;
+        public WebUiEnMapper(object entity,object page)
+        {
+            Entitys = entity;
+            Pages = page;
+        }
+        public WebUiEnMapper()
+        { }
+        public void UI2EN()
+        {
+            if (_Entitys == null || _Pages == null) return;
+            SortedDictionary<string, object> PropertyInfos = BRARORIA.Common.Reflection.ReaderAutoMapper(Entitys);
+            foreach (var item in PropertyInfos)
+            {
+              
+                try
+                {
+                    string strPropertyName = item.Key.ToString();
+                    System.Web.UI.Control control = GetControl(item.Key.ToString()) as System.Web.UI.Control;
+                    BRARORIA.Common.Globals.SetPropertyValue(Entitys, strPropertyName, GetValue(control));
+                }
+                catch (Exception)
+                { }
+            }
+        }
+        public void EN2UI()
+        {
+            if (_Entitys == null || _Pages == null) return;
+            SortedDictionary<string, object> PropertyInfos = BRARORIA.Common.Reflection.ReaderAutoMapper(Entitys);
+            foreach (var item in PropertyInfos)
+            {
+                string strPropertyName = item.Key.ToString();
+                Control control = new Control();
+                try
+                {
+                    control = GetControl(item.Key.ToString()) as Control;
+                }
+                catch { }
+                if (control != null)
+                    try
+                    {
+                        SetValue(control, BRARORIA.Common.Globals.GetPropertyValue(Entitys, strPropertyName));
+                    }
+                    catch { }
+            }
+        }
+
+        private void SetValue(object c, object pvalues)
+        {
+            if (c == null||pvalues==null) return;
+            string value = string.Empty;
+            if (pvalues is DateTime)
+            {
+                value = ((DateTime)pvalues).ToShortDateString();
+            }
+            else
+            {
+                value = pvalues.ToString();
+            }
+           
+            if (c is TextBox)
+            {
+                TextBox textBox = c as TextBox;
+                textBox.Text = value.ToString();
+            }
+            if (c is DropDownList)
+            {
+                DropDownList dropDownList = c as DropDownList;
+                try
+                {
+                    dropDownList.SelectedValue = value.ToString();
+                }
+                catch (Exception) { }
+            }
+            if (c is DropDownList)
+            {
+                DropDownList dropDownList = c as DropDownList;
+              
+                    dropDownList.SelectedValue = value.ToString();
+            }
+            if (c is Label)
+            {
+                Label textBox = c as Label;
+                textBox.Text = value.ToString();
+            }
+        }
+        private string GetValue(object c)
+        {
+            if (c == null) return "";
+            if (c is TextBox)
+            {
+                TextBox textBox = c as TextBox;
+                if (textBox != null)
+                {
+                    return textBox.Text;
+                }
+            }
+            if (c is DropDownList)
+            {
+                DropDownList dropDownList = c as DropDownList;
+                if (dropDownList != null)
+                {
+                    return dropDownList.SelectedValue;
+                }
+            }
+            if (c is HtmlInputText)
+            {
+                HtmlInputText txt = c as HtmlInputText;
+                if (txt != null)
+                {
+                    return txt.Value;
+                }
+            }
+            if (c is CheckBox)
+            {
+                CheckBox txt = c as CheckBox;
+                if (txt != null)
+                {
+                    return txt.Text;
+                }
+            }
+            return string.Empty;
+        }
+        private object GetControl(string ctrlid)
+        {
+            Object ctrl = null;
+            if (Pages is Page)
+            {
+                ctrl = (Pages as System.Web.UI.Page).FindControl(ctrlid);
+                
+            }
+            if (Pages is UserControl)
+            {
+                ctrl = (Pages as System.Web.UI.UserControl).FindControl(ctrlid);
+            }
+            return ctrl;
+        }
+
+        public object Entitys
+        {
+            get
+            {
+                return _Entitys;
+            }
+            set
+            {
+                _Entitys = value;
+            }
+        }
+        public object Pages
+        {
+            get
+            {
+                return _Pages;
+            }
+            set
+            {
+                _Pages = value;
+            }
+        }
+    }
+}
