@@ -14,6 +14,8 @@ namespace BRARORIA.Mapping.Tests
         public decimal? Price { get; set; }
         public DateTime Born { get; set; }
         public string City { get; set; }
+        public bool Active { get; set; }
+        public string Note { get; set; }
     }
 
     public class WebUiEnMapperTests
@@ -35,6 +37,7 @@ namespace BRARORIA.Mapping.Tests
             page.Controls.Add(new HtmlInputText { ID = "Age", Value = "42" });
             page.Controls.Add(new TextBox { ID = "Price", Text = "12.5" });
             page.Controls.Add(Cities("Rome"));
+            page.Controls.Add(new CheckBox { ID = "Active", Text = "Active", Checked = true });
             Product product = new Product();
             IMapping mapping = new WebUiEnMapper(product, page);
             mapping.UI2EN();
@@ -42,6 +45,7 @@ namespace BRARORIA.Mapping.Tests
             Assert.Equal(42, product.Age);
             Assert.Equal(12.5m, product.Price);
             Assert.Equal("Rome", product.City);
+            Assert.True(product.Active);
         }
 
         [Fact]
@@ -51,14 +55,20 @@ namespace BRARORIA.Mapping.Tests
             TextBox name = new TextBox { ID = "Name" };
             Label born = new Label { ID = "Born" };
             DropDownList city = Cities("Lima");
+            HtmlInputText age = new HtmlInputText { ID = "Age" };
+            CheckBox active = new CheckBox { ID = "Active" };
+            page.Controls.Add(age);
+            page.Controls.Add(active);
             page.Controls.Add(name);
             page.Controls.Add(born);
             page.Controls.Add(city);
             DateTime date = new DateTime(2020, 3, 4, 15, 30, 0);
-            new WebUiEnMapper(new Product { Name = "Ana", Born = date, City = "Rome" }, page).EN2UI();
+            new WebUiEnMapper(new Product { Name = "Ana", Age = 42, Born = date, City = "Rome", Active = true }, page).EN2UI();
             Assert.Equal("Ana", name.Text);
             Assert.Equal(date.ToShortDateString(), born.Text);
             Assert.Equal("Rome", city.SelectedValue);
+            Assert.Equal("42", age.Value);
+            Assert.True(active.Checked);
         }
 
         [Fact]
@@ -67,11 +77,14 @@ namespace BRARORIA.Mapping.Tests
             UserControl form = new UserControl();
             form.Controls.Add(new TextBox { ID = "Name", Text = "Ana" });
             form.Controls.Add(new TextBox { ID = "Age", Text = "abc" });
-            Product product = new Product { Age = 7 };
+            form.Controls.Add(new Label { ID = "Note", Text = "shown" });
+            Product product = new Product { Age = 7, City = "Oslo", Note = "kept" };
             WebUiEnMapper mapper = new WebUiEnMapper { Entitys = product, Pages = form };
             mapper.UI2EN();
             Assert.Equal(7, product.Age);
             Assert.Equal("Ana", product.Name);
+            Assert.Equal("Oslo", product.City);
+            Assert.Equal("kept", product.Note);
         }
 
         [Fact]

@@ -29,7 +29,9 @@ namespace BRARORIA.Mapping
                 {
                     string strPropertyName = item.Key.ToString();
                     System.Web.UI.Control control = GetControl(item.Key.ToString()) as System.Web.UI.Control;
-                    BRARORIA.Common.Globals.SetPropertyValue(Entitys, strPropertyName, GetValue(control));
+                    string value = GetValue(control);
+                    if (value != null)
+                        BRARORIA.Common.Globals.SetPropertyValue(Entitys, strPropertyName, value);
                 }
                 catch (Exception)
                 { }
@@ -95,10 +97,20 @@ namespace BRARORIA.Mapping
                 Label textBox = c as Label;
                 textBox.Text = value.ToString();
             }
+            if (c is HtmlInputText)
+            {
+                HtmlInputText txt = c as HtmlInputText;
+                txt.Value = value.ToString();
+            }
+            if (c is CheckBox)
+            {
+                CheckBox txt = c as CheckBox;
+                txt.Checked = Convert.ToBoolean(pvalues);
+            }
         }
         private string GetValue(object c)
         {
-            if (c == null) return "";
+            if (c == null) return null;
             if (c is TextBox)
             {
                 TextBox textBox = c as TextBox;
@@ -128,10 +140,10 @@ namespace BRARORIA.Mapping
                 CheckBox txt = c as CheckBox;
                 if (txt != null)
                 {
-                    return txt.Text;
+                    return txt.Checked.ToString();
                 }
             }
-            return string.Empty;
+            return null;
         }
         private object GetControl(string ctrlid)
         {
