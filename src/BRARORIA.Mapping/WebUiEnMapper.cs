@@ -86,12 +86,6 @@ namespace BRARORIA.Mapping
                 }
                 catch (Exception) { }
             }
-            if (c is DropDownList)
-            {
-                DropDownList dropDownList = c as DropDownList;
-              
-                    dropDownList.SelectedValue = value.ToString();
-            }
             if (c is Label)
             {
                 Label textBox = c as Label;
