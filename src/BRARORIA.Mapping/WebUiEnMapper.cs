@@ -27,8 +27,8 @@ namespace BRARORIA.Mapping
               
                 try
                 {
-                    string strPropertyName = item.Key.ToString();
-                    System.Web.UI.Control control = GetControl(item.Key.ToString()) as System.Web.UI.Control;
+                    string strPropertyName = item.Key;
+                    System.Web.UI.Control control = GetControl(strPropertyName) as System.Web.UI.Control;
                     string value = GetValue(control);
                     if (value != null)
                         BRARORIA.Common.Globals.SetPropertyValue(Entitys, strPropertyName, value);
@@ -43,11 +43,11 @@ namespace BRARORIA.Mapping
             SortedDictionary<string, object> PropertyInfos = BRARORIA.Common.Reflection.ReaderAutoMapper(Entitys);
             foreach (var item in PropertyInfos)
             {
-                string strPropertyName = item.Key.ToString();
+                string strPropertyName = item.Key;
                 Control control = new Control();
                 try
                 {
-                    control = GetControl(item.Key.ToString()) as Control;
+                    control = GetControl(strPropertyName) as Control;
                 }
                 catch { }
                 if (control != null)
@@ -75,26 +75,26 @@ namespace BRARORIA.Mapping
             if (c is TextBox)
             {
                 TextBox textBox = c as TextBox;
-                textBox.Text = value.ToString();
+                textBox.Text = value;
             }
             if (c is DropDownList)
             {
                 DropDownList dropDownList = c as DropDownList;
                 try
                 {
-                    dropDownList.SelectedValue = value.ToString();
+                    dropDownList.SelectedValue = value;
                 }
                 catch (Exception) { }
             }
             if (c is Label)
             {
                 Label textBox = c as Label;
-                textBox.Text = value.ToString();
+                textBox.Text = value;
             }
             if (c is HtmlInputText)
             {
                 HtmlInputText txt = c as HtmlInputText;
-                txt.Value = value.ToString();
+                txt.Value = value;
             }
             if (c is CheckBox)
             {
