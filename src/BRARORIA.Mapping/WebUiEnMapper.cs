@@ -88,8 +88,8 @@ namespace BRARORIA.Mapping
             }
             if (c is Label)
             {
-                Label textBox = c as Label;
-                textBox.Text = value;
+                Label label = c as Label;
+                label.Text = value;
             }
             if (c is HtmlInputText)
             {
@@ -98,8 +98,8 @@ namespace BRARORIA.Mapping
             }
             if (c is CheckBox)
             {
-                CheckBox txt = c as CheckBox;
-                txt.Checked = Convert.ToBoolean(pvalues);
+                CheckBox checkBox = c as CheckBox;
+                checkBox.Checked = Convert.ToBoolean(pvalues);
             }
         }
         private string GetValue(object c)
@@ -131,10 +131,10 @@ namespace BRARORIA.Mapping
             }
             if (c is CheckBox)
             {
-                CheckBox txt = c as CheckBox;
-                if (txt != null)
+                CheckBox checkBox = c as CheckBox;
+                if (checkBox != null)
                 {
-                    return txt.Checked.ToString();
+                    return checkBox.Checked.ToString();
                 }
             }
             return null;
